@@ -1,0 +1,5 @@
+/// <summary>
+/// The Kaboom popup; probe works as in PointScript.
+/// </summary>
+public class KaboomScript : PointScript {
+}
