@@ -44,6 +44,10 @@ public class FallingEntityScript1 : MonoBehaviour {
 			// it rises past y 15.
 			if (!IsJoker)
 				disappearing = true;
+			else {
+				animation.Play();
+				jokerPlayed = true;
+			}
 			counts = true;
 			if (SoundObject!=null)
 			SoundObject.audio.Play();

@@ -42,7 +42,7 @@ public class LeftController : MonoBehaviour
 					    touch.position.y<screenCoordinates.y )
 						storedFinger = touch.fingerId;
 				}
-				if (GlobalControllerScript.storedFinger!=1 && touch.fingerId==GlobalControllerScript.storedFinger && touch.phase==TouchPhase.Moved)
+				if (GlobalControllerScript.storedFinger!=-1 && touch.fingerId==GlobalControllerScript.storedFinger && touch.phase==TouchPhase.Moved)
 				{
 					transform.Translate(touch.deltaPosition.x * Time.deltaTime*speedX, touch.deltaPosition.y * Time.deltaTime*speedY, 0);
 				}

@@ -39,7 +39,7 @@ public class RightController : MonoBehaviour
 					    touch.position.y<screenCoordinates.y )
 						storedFinger = touch.fingerId;
 				}
-				if (GlobalControllerScript.storedFinger!=1 && touch.fingerId==GlobalControllerScript.storedFinger && touch.phase==TouchPhase.Moved)
+				if (GlobalControllerScript.storedFinger!=-1 && touch.fingerId==GlobalControllerScript.storedFinger && touch.phase==TouchPhase.Moved)
 				{
 					transform.Translate(touch.deltaPosition.x * Time.deltaTime*speedX, touch.deltaPosition.y * Time.deltaTime*speedY, 0);
 				}
