@@ -10,10 +10,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject o in Engine.Scene)
-					if (o.GetComponent<Camera>() != null)
-						return o.GetComponent<Camera>();
-				return null;
+				GameObject o = Engine.Scene.Find(x => x.GetComponent<Camera>() != null);
+				return o == null ? null : o.GetComponent<Camera>();
 			}
 		}
 
