@@ -74,6 +74,7 @@ public class FallingEntityScript1 : MonoBehaviour {
 		// controller.
 		if (IsJoker && !animation.isPlaying && jokerPlayed==true )
 		{
+			jokerPlayed = false;
 			disappearing = true;
 			if (FeatureScript!=null && FeatureScript.feature!=1)
 			{

@@ -182,6 +182,12 @@ public class JobTests {
 		Assert.Equal(0, features.feature);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(0.02f, Time.fixedDeltaTime);
+		// A short feature ends while the joker shrinks away; the joker must not push another.
+		features.FeatureTime = 0.01f;
+		joker = Play.Drop("RubikKocka", GameObject.Find("Target").transform.position);
+		while (Engine.Scene.Contains(joker))
+			Engine.Frame();
+		Assert.Equal(0, features.feature);
 	}
 
 	[Fact]
