@@ -60,7 +60,7 @@ public class FallingEntityScript1 : MonoBehaviour {
 			if (rigidbody.position.y>15.0f)
 			{
 				disappearing = true;
-				if (FeatureScript!=null && FeatureScript.feature!=1)
+				if (FeatureScript!=null && FeatureScript.feature!=FeatureType.SlowMotion)
 				{
 					Time.timeScale = defaultScale;
 					Time.fixedDeltaTime = defaultFixed;
@@ -76,7 +76,7 @@ public class FallingEntityScript1 : MonoBehaviour {
 		{
 			jokerPlayed = false;
 			disappearing = true;
-			if (FeatureScript!=null && FeatureScript.feature!=1)
+			if (FeatureScript!=null && FeatureScript.feature!=FeatureType.SlowMotion)
 			{
 				Time.timeScale = defaultScale;
 				Time.fixedDeltaTime = defaultFixed;
