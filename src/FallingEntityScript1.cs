@@ -23,13 +23,13 @@ public class FallingEntityScript1 : MonoBehaviour {
 	public bool counts;
 	public bool IsJoker;
 	public bool jokerPlayed;
-	private float defaultScale;
-	private float defaultFixed;
+	private float defaultTimeScale;
+	private float defaultFixedDeltaTime;
 	public GlobalControllerScript ControlScript;
 	public GameObject SoundObject;
 	void Start () {
-		defaultScale = 1.0f;
-		defaultFixed = 0.02f;
+		defaultTimeScale = 1.0f;
+		defaultFixedDeltaTime = 0.02f;
 		backing = new Vector3(0.0f,0.0f,0.10f);
 		startingScale = transform.localScale;
 		eatable = false;
@@ -62,8 +62,8 @@ public class FallingEntityScript1 : MonoBehaviour {
 				disappearing = true;
 				if (FeatureScript!=null && FeatureScript.feature!=FeatureType.SlowMotion)
 				{
-					Time.timeScale = defaultScale;
-					Time.fixedDeltaTime = defaultFixed;
+					Time.timeScale = defaultTimeScale;
+					Time.fixedDeltaTime = defaultFixedDeltaTime;
 				}
 				if (ControlScript!=null)
 					ControlScript.CanControl = true;
@@ -78,8 +78,8 @@ public class FallingEntityScript1 : MonoBehaviour {
 			disappearing = true;
 			if (FeatureScript!=null && FeatureScript.feature!=FeatureType.SlowMotion)
 			{
-				Time.timeScale = defaultScale;
-				Time.fixedDeltaTime = defaultFixed;
+				Time.timeScale = defaultTimeScale;
+				Time.fixedDeltaTime = defaultFixedDeltaTime;
 			}
 			if (ControlScript!=null)
 				ControlScript.CanControl = true;
