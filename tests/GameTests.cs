@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job in shared/JOBS.md, in its order.
+/// One test for each thing the game does, in the order it is played.
 /// </summary>
-public class JobTests {
+public class GameTests {
 	[Fact]
 	public void WarningFadesAfterFiveSecondsAndLoadsTheMenuAfterEight () {
 		Play.Start(0);
